@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class ControlPlayAdvanced : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	void OnTouchEndedAnyWhere () {
+		this.GetComponent<GUITexture>().color=new Color(0.5f,0.5f,0.5f,0.7f);
+	}
+	void OnTouchBegan () {
+		this.GetComponent<GUITexture>().color=new Color(0.5f,0.5f,0.5f,0f);
+	}
+	void OnTouchEnded () {
+		GameObject.Find ("AudioController").SendMessage ("CallClickAudio");
+		Application.LoadLevel ("InGame");
+	}
+}

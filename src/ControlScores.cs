@@ -1,6 +1,6 @@
 /*
  * Keeps a running score from OnAddScores and shows it in a GUIText. totals counts up by one per
- * GUI pass toward scores, and the label is rewritten only on passes where totals moved.
+ * GUI pass toward scores, and the label shows totals, rewritten only on passes where it moved.
  */
 using UnityEngine;
 
@@ -26,8 +26,8 @@ public class ControlScores : MonoBehaviour {
 		}
 		if(hasSetText){
 			hasSetText = false;
-			// The label shows scores itself, so it jumps straight to the new value.
-			scoreText.GetComponent<GUIText>().text = scores.ToString();
+			// The label shows totals, so it counts up one per pass to the new value.
+			scoreText.GetComponent<GUIText>().text = totals.ToString();
 		}
 	}
 

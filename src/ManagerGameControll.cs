@@ -91,6 +91,9 @@ public class ManagerGameControll : MonoBehaviour {
 	public void OnSetHP(float h){
 		hp = h;
 	}
+	public float OnGetHP(){
+		return hp;
+	}
 	void OnAddLifeToPlayer(){
 		lifePlayer++;
 		audioSG [10].SendMessage ("OnSetHasPlay");

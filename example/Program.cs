@@ -1,0 +1,68 @@
+// The start: does Unity's part. It builds the scenes, opens the menu, and plays typed commands,
+// one a line, printing a status line after each:
+//   tap NAME | hold NAME SECONDS | key K | wait SECONDS
+using System;
+using System.Globalization;
+using UnityEngine;
+
+public static class Program {
+	public static void Main() {
+		Scenes.Register();
+		Host.Load("Menu");
+		Console.WriteLine(Status());
+		string line;
+		while ((line = Console.ReadLine()) != null) {
+			if (line.Trim().Length == 0) continue;
+			Do(line);
+			Console.WriteLine(Status());
+		}
+	}
+
+	public static void Do(string line) {
+		string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		float seconds = words.Length > 2 ? float.Parse(words[2], CultureInfo.InvariantCulture) : 0;
+		switch (words[0]) {
+			case "tap":
+			case "hold":
+				GameObject g = GameObject.Find(words[1]);
+				if (!g || g.GetComponent<GUITexture>() == null) {
+					Console.WriteLine("no button " + words[1] + " here");
+					return;
+				}
+				Vector3 p = g.transform.position;
+				p = new Vector3(p.x * Screen.width, p.y * Screen.height, 0);
+				Host.MouseDown(p);
+				Host.RunSeconds(seconds);
+				Host.MouseUp(p);
+				break;
+			case "key":
+				Host.Key(words[1]);
+				break;
+			case "wait":
+				Host.RunSeconds(float.Parse(words[1], CultureInfo.InvariantCulture));
+				break;
+			default:
+				Console.WriteLine("commands: tap NAME, hold NAME SECONDS, key K, wait SECONDS");
+				break;
+		}
+	}
+
+	static string Text(string name) {
+		GameObject g = GameObject.Find(name);
+		return g ? g.GetComponent<GUIText>().text : "-";
+	}
+
+	// Bar widths back into health points.
+	static int Points(string name, float width) {
+		GameObject g = GameObject.Find(name);
+		return (int)Math.Round(g.transform.localScale.x / width * 500);
+	}
+
+	public static string Status() {
+		string s = Host.Level + " t=" + Time.time.ToString("0.00", CultureInfo.InvariantCulture);
+		if (Host.Level != "InGame") return s;
+		s += " score=" + Text("Score") + " distance=" + Text("Distance") + " lives=" + Text("Lives") + " shots=" + Text("Ammo")
+			+ " wave=" + Text("WaveCount") + " dragon=" + Text("DragonCount") + " hp=" + Points("HPBar", 0.117f);
+		return GameObject.Find("BossBar") ? s + " boss=" + Points("BossHP", 0.33f) : s;
+	}
+}

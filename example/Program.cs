@@ -29,8 +29,7 @@ public static class Program {
 					Console.WriteLine("no button " + words[1] + " here");
 					return;
 				}
-				Vector3 p = g.transform.position;
-				p = new Vector3(p.x * Screen.width, p.y * Screen.height, 0);
+				Vector3 p = Point(g);
 				Host.MouseDown(p);
 				Host.RunSeconds(seconds);
 				Host.MouseUp(p);
@@ -45,6 +44,12 @@ public static class Program {
 				Console.WriteLine("commands: tap NAME, hold NAME SECONDS, key K, wait SECONDS");
 				break;
 		}
+	}
+
+	// The centre of a GUI object, in screen pixels.
+	public static Vector3 Point(GameObject g) {
+		Vector3 p = g.transform.position;
+		return new Vector3(p.x * Screen.width, p.y * Screen.height, 0);
 	}
 
 	static string Text(string name) {

@@ -70,7 +70,7 @@ namespace UnityEngine {
 		}
 
 		static void Frame() {
-			Time.time = (float)(frame * (double)Step);
+			Time.time = (float)(frame * 0.02);
 			foreach (MonoBehaviour b in Behaviours()) {
 				if (!b.started && !b.destroyed && b.gameObject.activeInHierarchy) {
 					b.started = true;

@@ -114,4 +114,50 @@ public class RuleTests {
 		manager.OnAddHeathFI(150);
 		Assert.Equal(0.117f, bar.transform.localScale.x, 4);
 	}
+
+	[Fact]
+	public void BossSkillHurtsEndsOnAHitAndRotateRemovesIt() {
+		Play.Game();
+		Host.Run(2);
+		GameObject skillB = GameObject.Find("GameManagement").GetComponent<ControlDistances>().bossGame.GetComponent<ControllBoss>().skillB;
+		Play.OnPlayer(skillB);
+		Play.Wait(0.04f);
+		Assert.Equal(450f, Play.M.OnGetHP());
+		GameObject skill = Play.Spawn(skillB, -3.5f, Play.Player.transform.position.y);
+		Play.Do("tap Attack");
+		Assert.False(skill.transform.Find("Skill").gameObject.activeSelf);
+		Assert.True(skill.transform.Find("End").gameObject.activeSelf);
+		Play.Until(() => !skill, 1);
+		Assert.False(skill);
+		Assert.True(GameObject.Find("Explosion(Clone)"));
+		skill = Play.Spawn(skillB, 3, 3);
+		Play.Spawn(Play.M.rotateS, 3, 3);
+		Host.Run(2);
+		Assert.False(skill);
+	}
+
+	[Fact]
+	public void CreepOnTheLandWithBothFeetStaysAndDarkShotsPassThrough() {
+		Play.Game();
+		GameObject creep = Play.Spawn(Play.M.miniEnemy[0], 0, -1.8f);
+		Host.Run(2);
+		Assert.True(creep);
+		GameObject bat = Play.Spawn(Play.M.miniEnemy[1], 2, 3);
+		GameObject dark = Play.Spawn(Play.M.mainPlayer.GetComponent<ControlPlayer>().darkWeapon, 1, 3);
+		Play.Wait(0.3f);
+		Assert.False(bat);
+		Assert.True(dark);
+	}
+
+	[Fact]
+	public void NoJumpInTheAirAndNoCastOnAShortPress() {
+		Play.Game();
+		Host.Run(2);
+		Play.Do("tap Jump");
+		Play.Wait(0.2f);
+		Assert.DoesNotContain("jump", Play.Do("tap Jump"));
+		Play.Wait(1.5f);
+		Assert.DoesNotContain("cast", Play.Do("hold Attack 0.5") + Play.Wait(1));
+	}
 }
+

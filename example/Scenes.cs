@@ -93,23 +93,23 @@ public static class Scenes {
 		return player;
 	}
 
-	static GameObject Item<T>(string name, float w = 1, float h = 1) where T : Component, new() {
+	static GameObject Item<T>(string name) where T : Component, new() {
 		GameObject item = Prefab(Art(name, 0, 0, null, "item"));
 		item.AddComponent<RoadControl>();
-		Box(item, w, h);
+		Box(item, 1, 1);
 		item.AddComponent<T>();
 		return item;
 	}
 
 	// A power point; inside a group it removes only itself.
 	static GameObject Point(string type, float x = 0, Transform group = null) {
-		GameObject point = group ? Obj(type + "Point", x, 0, group) : Item<RoadControl>(type + "Point", 0.6f, 0.6f);
-		if (group) Box(point, 0.6f, 0.6f);
-		else point.GetComponent<RoadControl>().speedA = 8;
+		GameObject point = group != null ? Obj(type + "Point", x, 0, group) : Prefab(Obj(type + "Point", 0, 0, null, "item"));
+		Box(point, 0.6f, 0.6f);
+		if (group == null) point.AddComponent<RoadControl>().speedA = 8;
 		ControllItemPoint control = point.AddComponent<ControllItemPoint>();
 		control.type = type;
 		control.graphic = Art("Graphic", 0, 0, point.transform);
-		control.graphic.AddComponent<AnimationItems>().useParent = group;
+		control.graphic.AddComponent<AnimationItems>().useParent = group != null;
 		return point;
 	}
 

@@ -180,10 +180,11 @@ namespace UnityEngine {
 
 		// Gravity, velocity and landing on solid colliders without a Rigidbody, then the triggers.
 		static void Physics() {
+			List<GameObject> scene = Scene();
 			List<Collider> colliders = new List<Collider>();
-			foreach (GameObject g in Scene())
+			foreach (GameObject g in scene)
 				foreach (Component c in g.components) if (c is Collider col) colliders.Add(col);
-			foreach (GameObject g in Scene()) {
+			foreach (GameObject g in scene) {
 				Rigidbody body = g.GetComponent<Rigidbody>();
 				if (body is null) continue;
 				if (body.useGravity) body.velocity.y += -9.81f * Step;

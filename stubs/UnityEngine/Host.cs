@@ -41,7 +41,6 @@ namespace UnityEngine {
 		static void Swap(string level) {
 			pendingLevel = null;
 			foreach (GameObject g in objects.ToArray()) Remove(g);
-			objects.Clear();
 			doomed.Clear();
 			touching.Clear();
 			Level = level;

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity's code): the object model. Objects, components and
-// transforms, SendMessage, Instantiate and the deferred Destroy, as engine.md in shared/ describes.
+// transforms, SendMessage, Instantiate and the deferred Destroy.
 using System;
 using System.Collections.Generic;
 
@@ -144,6 +144,5 @@ namespace UnityEngine {
 		public Transform Find(string name) { return children.Find(c => c.name == name); }
 		public Transform FindChild(string name) { return Find(name); }
 		public void Translate(float x, float y, float z) { position += new Vector3(x, y, z); }
-		public void Translate(Vector3 translation) { position += translation; }
 	}
 }

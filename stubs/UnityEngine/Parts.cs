@@ -53,12 +53,11 @@ namespace UnityEngine {
 	}
 
 	public class BoxCollider : Collider {
-		public Vector3 center;
 		public Vector3 size = new Vector3(1, 1, 1);
 
-		// The box is centred at position + center, its size scaled by |localScale|.
+		// The box is centred at the position, its size scaled by |localScale|.
 		internal override void Box(out Vector3 min, out Vector3 max) {
-			Vector3 c = transform.position + center, s = transform.localScale;
+			Vector3 c = transform.position, s = transform.localScale;
 			Vector3 half = new Vector3(size.x * Math.Abs(s.x), size.y * Math.Abs(s.y), size.z * Math.Abs(s.z)) * 0.5f;
 			min = c - half;
 			max = c + half;

@@ -63,8 +63,4 @@ namespace UnityEngine {
 	public static class Handheld {
 		public static void Vibrate() { Console.WriteLine("vibrate"); }
 	}
-
-	public static class Debug {
-		public static void Log(object message) { Console.WriteLine(message); }
-	}
 }

@@ -96,6 +96,7 @@ public static class Scenes {
 	static GameObject Item<T>(string name) where T : Component, new() {
 		GameObject item = Prefab(Art(name, 0, 0, null, "item"));
 		item.AddComponent<RoadControl>();
+		item.AddComponent<ControlPositionItems>();
 		Box(item, 1, 1);
 		item.AddComponent<T>();
 		return item;

@@ -401,7 +401,7 @@ public class JobTests {
 		Play.Game();
 		Host.Run(1);
 		GameObject food = Play.Spawn(M.items[0], 5, 3);
-		food.AddComponent<ControlPositionItems>().SendMessage("OnSetPosInRoad", -1f);
+		food.SendMessage("OnSetPosInRoad", -1f);
 		Assert.Equal(-1f, food.transform.position.z);
 		GameObject bat = Play.Spawn(M.miniEnemy[1], 0, 3);
 		Host.Run(1);

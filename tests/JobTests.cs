@@ -366,6 +366,8 @@ public class JobTests {
 		string said = Play.Wait(0.1f) + Play.Do("tap Jump");
 		Assert.True(GameObject.Find("Music").GetComponent<AudioSource>().mute);
 		Assert.DoesNotContain("sound:", said);
+		Host.Load("Menu");
+		Assert.DoesNotContain("sound:", Play.Do("tap PlayClassic"));
 		Play.Game();
 		said = Play.Wait(0.1f) + Play.Do("tap Jump");
 		Assert.Contains("sound: music (Music)", said);

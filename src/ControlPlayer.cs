@@ -82,6 +82,7 @@ public class ControlPlayer : MonoBehaviour {
 	}
 
 	void OnSetGravityPlayer(bool g){
+		onLand = false;
 		GetComponent<Rigidbody> ().useGravity = g;
 		GetComponent<Rigidbody> ().velocity = new Vector3 (0, 0, 0);
 	}

@@ -232,6 +232,7 @@ public class JobTests {
 		Host.Run(1);
 		Assert.Equal(0f, player.transform.position.z);
 		Assert.True(GameObject.Find("DarkShot(Clone)"));
+		Assert.DoesNotContain("jump", Play.Do("tap Jump"));
 		Play.Wait(1);
 		Assert.Contains("sound: jump (Audio1)", Play.Do("tap Jump"));
 	}

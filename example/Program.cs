@@ -18,9 +18,18 @@ public static class Program {
 		}
 	}
 
+	const string Usage = "commands: tap NAME, hold NAME SECONDS, key K, wait SECONDS";
+
 	public static void Do(string line) {
 		string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		float seconds = words.Length > 2 ? float.Parse(words[2], CultureInfo.InvariantCulture) : 0;
+		// The seconds of hold or wait; a command with no word after it, or a number that does not read, is a slip.
+		float seconds = 0;
+		int at = words[0] == "wait" ? 1 : 2;
+		string number = words.Length > at ? words[at] : "0";
+		if (words.Length < 2 || !float.TryParse(number, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
+			Console.WriteLine(Usage);
+			return;
+		}
 		switch (words[0]) {
 			case "tap":
 			case "hold":
@@ -38,10 +47,10 @@ public static class Program {
 				Host.Key(words[1]);
 				break;
 			case "wait":
-				Host.RunSeconds(float.Parse(words[1], CultureInfo.InvariantCulture));
+				Host.RunSeconds(seconds);
 				break;
 			default:
-				Console.WriteLine("commands: tap NAME, hold NAME SECONDS, key K, wait SECONDS");
+				Console.WriteLine(Usage);
 				break;
 		}
 	}

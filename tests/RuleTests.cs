@@ -159,5 +159,14 @@ public class RuleTests {
 		Play.Wait(1.5f);
 		Assert.DoesNotContain("cast", Play.Do("hold Attack 0.5") + Play.Wait(1));
 	}
+
+	[Fact]
+	public void TypedSlipsPrintTheUsageAndTheStartGoesOn() {
+		Scenes.Register();
+		Host.Load("Menu");
+		Assert.StartsWith("commands:", Play.Do("wait"));
+		Assert.StartsWith("commands:", Play.Do("hold PlayClassic x"));
+		Assert.Equal("Menu", Host.Level);
+	}
 }
 

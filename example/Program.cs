@@ -25,8 +25,7 @@ public static class Program {
 		// The seconds of hold or wait; a command with no word after it, or a number that does not read, is a slip.
 		float seconds = 0;
 		int at = words[0] == "wait" ? 1 : 2;
-		string number = words.Length > at ? words[at] : "0";
-		if (words.Length < 2 || !float.TryParse(number, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
+		if (words.Length < 2 || words.Length > at && !float.TryParse(words[at], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
 			Console.WriteLine(Usage);
 			return;
 		}

@@ -211,7 +211,12 @@ public static class Scenes {
 
 		for (int x = -6; x <= 6; x += 6) Road(x);
 		manager.RoadLand = Prefab(Road(0));
-		Box(Obj("CheckRoad", 6, -3, null, "checkroad"), 0.2f, 4);
+		// Wide enough that a road's check cannot step over it at the sped-up speeds; its left edge stays
+		// clear of the first road's check, and a pit under the land ends a fall as a fire trap does.
+		Box(Obj("CheckRoad", 4.7f, -3, null, "checkroad"), 2.8f, 4);
+		GameObject pit = Obj("Pit", 0, -6);
+		pit.AddComponent<GetTrap>();
+		Box(pit, 30, 1);
 		manager.spawnPointPlayer = Obj("SpawnPlayer", -5.4f, 1.5f).transform;
 		manager.spawnPointRoad = Obj("SpawnRoad", 9.5f, -3).transform;
 		manager.spawnPointEnemy = Obj("SpawnEnemy", 10, -1.8f).transform;

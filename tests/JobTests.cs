@@ -56,6 +56,8 @@ public class JobTests {
 		Assert.Equal(speed, M.speedRoad);
 		Play.Wait(0.7f);
 		Assert.NotEqual(speed, M.speedRoad);
+		Play.Wait(10);
+		Assert.Contains(GameObject.FindGameObjectsWithTag("road"), r => r.transform.position.x > 0);
 	}
 
 	[Fact]
@@ -284,7 +286,7 @@ public class JobTests {
 
 	[Fact]
 	public void HurtCostsHealthAndDeathBringsANewPlayer() {
-		Play.Game();
+		Play.Game(3);
 		Host.Run(2);
 		Play.OnPlayer(M.miniEnemy[1]);
 		string said = Play.Wait(0.1f);
@@ -295,8 +297,11 @@ public class JobTests {
 		for (int i = 0; i < 9; i++) Play.Player.SendMessage("OnGetEnemy");
 		Host.Run(2);
 		Assert.Equal("mainPlayer(Clone)", Play.Player.name);
-		Assert.Equal("1", Play.Text("Lives"));
+		Assert.Equal("2", Play.Text("Lives"));
 		Assert.Equal(500f, M.OnGetHP());
+		Play.Player.transform.position = new Vector3(0, -5, 0);
+		Host.Run(2);
+		Assert.Equal("1", Play.Text("Lives"));
 		Play.OnPlayer(M.miniEnemy[2]);
 		Host.Run(2);
 		Assert.Equal("0", Play.Text("Lives"));

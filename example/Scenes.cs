@@ -211,7 +211,7 @@ public static class Scenes {
 
 		for (int x = -6; x <= 6; x += 6) Road(x);
 		manager.RoadLand = Prefab(Road(0));
-		// Wide enough that a road's check cannot step over it at the sped-up speeds; its left edge stays
+		// Wide enough that a road's check is not stepped over after the first speed-ups; its left edge stays
 		// clear of the first road's check, and a pit under the land ends a fall as a fire trap does.
 		Box(Obj("CheckRoad", 4.7f, -3, null, "checkroad"), 2.8f, 4);
 		GameObject pit = Obj("Pit", 0, -6);

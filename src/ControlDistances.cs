@@ -36,7 +36,7 @@ public class ControlDistances : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		startTime = Time.time;
-		lastTime = Time.time;
+		lastTime = 0.0f;
 		maxHP = 500.0f;
 		scaleHPBoss = 0.33f;
 		beforePosHPBoss = 0.5f;

@@ -58,6 +58,13 @@ public class JobTests {
 		Assert.NotEqual(speed, M.speedRoad);
 		Play.Wait(10);
 		Assert.Contains(GameObject.FindGameObjectsWithTag("road"), r => r.transform.position.x > 0);
+		// Time spent in the menu counts for nothing.
+		Host.Load("Menu");
+		Play.Wait(30);
+		Play.Do("tap PlayClassic");
+		Play.Wait(1);
+		Assert.InRange(int.Parse(Play.Text("Distance")), 5, 10);
+		Assert.False(GameObject.Find("Boss(Clone)"));
 	}
 
 	[Fact]

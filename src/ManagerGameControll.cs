@@ -464,7 +464,7 @@ public class ManagerGameControll : MonoBehaviour {
 		}
 	}
 	void OnSpeedUP(){
-		speedRoad+=speedRoad+speedRoad/20f;
+		speedRoad+=speedRoad/20f;
 	}
 
 	void OnSetSpeedAllItems(){

@@ -51,7 +51,7 @@ public class JobTests {
 		Play.Wait(19.9f);
 		Assert.Equal(speed, M.speedRoad);
 		Play.Wait(0.5f);
-		Assert.NotEqual(speed, speed = M.speedRoad);
+		Assert.Equal(speed * 1.05f, speed = M.speedRoad, 4);
 		Play.Wait(29.5f);
 		Assert.Equal(speed, M.speedRoad);
 		Play.Wait(0.7f);

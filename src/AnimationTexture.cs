@@ -23,8 +23,8 @@ public class AnimationTexture : MonoBehaviour {
 	bool hasRanger;
 	bool hasController;
 	bool checkTimes;
-	bool l;
-	int itt=0;
+	bool inAttack;
+	int attackFrames=0;
 	
 	void Start () {
 		hasController = true;
@@ -38,7 +38,7 @@ public class AnimationTexture : MonoBehaviour {
 		if (hasSetTime) {
 			hasSetTime=false;
 			oldTimer=Time.time-0.25f;
-			l=true;
+			inAttack=true;
 		}
 		useTimer = Time.time - oldTimer;
 		SetSpriteAnimation (colCount, rowCount, rowNumber, colNumber, totalCells, fps);
@@ -54,7 +54,7 @@ public class AnimationTexture : MonoBehaviour {
 				// A u offset of 0 also ends the attack, so wrapping back to the first column
 				// returns to the saved row.
 				if (offset.x > 0.8f || offset.x==0) {
-					l=false;
+					inAttack=false;
 					OnSetFps(8);
 					rowNumber=rowOld;
 				}
@@ -122,8 +122,8 @@ public class AnimationTexture : MonoBehaviour {
 		offset = new Vector2((uIndex+colNumber) * size.x, 1.0f - size.y - (vIndex +rowNumber) * size.y);
 		GetComponent<Renderer>().material.SetTextureOffset ("_MainTex", offset);
 		GetComponent<Renderer>().material.SetTextureScale ("_MainTex", size);
-		if (l) {
-			++itt;
+		if (inAttack) {
+			++attackFrames;
 		}
 	}
 }

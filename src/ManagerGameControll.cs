@@ -510,10 +510,10 @@ public class ManagerGameControll : MonoBehaviour {
 
 	public void OnCallNewRoad(){
 		if (speedRoad != 0) {
-			float ax, xa;
-			ax = Random.Range (spawnPointRoad.position.y - 0.75f, spawnPointRoad.position.y + 0.75f);
-			xa = Random.Range (spawnPointRoad.position.x - 0.25f, spawnPointRoad.position.x + 0.25f);
-			Instantiate (RoadLand, new Vector3 (xa, ax, 0), RoadLand.transform.rotation);
+			float ay, ax;
+			ay = Random.Range (spawnPointRoad.position.y - 0.75f, spawnPointRoad.position.y + 0.75f);
+			ax = Random.Range (spawnPointRoad.position.x - 0.25f, spawnPointRoad.position.x + 0.25f);
+			Instantiate (RoadLand, new Vector3 (ax, ay, 0), RoadLand.transform.rotation);
 			OnSetSpeedAllRoads ();
 		}
 	}

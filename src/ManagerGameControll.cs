@@ -222,13 +222,13 @@ public class ManagerGameControll : MonoBehaviour {
 		PowerPoint [1].GetComponent<GUITexture> ().transform.localPosition = new Vector3 (beforePosRedBar - f2 * scaleRedBar / 2, 0.967f, 0);
 	}
 
-	public void OnSetItemPoint(string crt){
-		if (crt == "red") {
+	public void OnSetItemPoint(string type){
+		if (type == "red") {
 			currentRedPoint++;
 			audioSG [8].SendMessage ("OnSetClip", 1);
 			audioSG [8].SendMessage ("OnSetHasPlay");
 			OnDisplayPowerRed();
-		} else if (crt == "blue") {
+		} else if (type == "blue") {
 			currentBluePoint++;
 			audioSG [8].SendMessage ("OnSetClip", 2);
 			audioSG [8].SendMessage ("OnSetHasPlay");
@@ -334,20 +334,20 @@ public class ManagerGameControll : MonoBehaviour {
 		}
 	}
 
-	void INeedAudioCallEnemy(int ih){
+	void INeedAudioCallEnemy(int enemyIndex){
 		if (audioSG [5]) {
-			audioSG [5].SendMessage ("OnSetClip",ih+1);
+			audioSG [5].SendMessage ("OnSetClip",enemyIndex+1);
 			audioSG [5].SendMessage ("OnSetHasPlay");
 		}
 	}
 
-	void INeedAudioCreepDie(string gh){
-		if (gh == "air") {
+	void INeedAudioCreepDie(string typeEnemy){
+		if (typeEnemy == "air") {
 			if(audioSG [6]){
 				audioSG [6].SendMessage ("OnSetClip",1);
 				audioSG [6].SendMessage ("OnSetHasPlay");
 			}
-		}else if(gh=="land"){
+		}else if(typeEnemy=="land"){
 			if(audioSG [6]){
 				audioSG [6].SendMessage ("OnSetClip",1);
 				audioSG [6].SendMessage ("OnSetHasPlay");

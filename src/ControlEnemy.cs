@@ -16,7 +16,7 @@ public class ControlEnemy : MonoBehaviour {
 	bool onWall;
 
 	int ic;
-	float xpx;
+	float posX;
 
 	// Use this for initialization
 	void Start () {
@@ -68,11 +68,11 @@ public class ControlEnemy : MonoBehaviour {
 			if(!onWall){
 				transform.Translate (ic*speedMove, 0f, 0);
 			}else{
-				if(xpx!=transform.position.x){
-					xpx=transform.position.x;
+				if(posX!=transform.position.x){
+					posX=transform.position.x;
 				}
-				xpx-=0.2f;
-				transform.position = new Vector3(xpx,transform.position.y,transform.position.z);
+				posX-=0.2f;
+				transform.position = new Vector3(posX,transform.position.y,transform.position.z);
 			}
 		} else {
 			Destroy(gameObject);

@@ -143,8 +143,7 @@ public class ManagerGameControll : MonoBehaviour {
 			}
 		} else {
 			OnSetPauseAllItems();
-			Vector3 gm=gameOverBG.transform.position;
-			if (gm.x < 0) {
+			if (gameOverBG.transform.position.x < 0) {
 				gameOverBG.transform.Translate (0.005f, 0, 0);
 			} else {
 				if(lastNextScene==0){
